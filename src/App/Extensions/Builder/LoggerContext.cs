@@ -23,7 +23,7 @@ namespace App.Extensions.Builder
                     fileSizeLimitBytes: 1_073_741_824)
                 .WriteTo.Sentry(item =>
                     {
-                        item.Dsn = "<SENTRY_DSN>";
+                        item.Dsn = Environment.GetEnvironmentVariable("SENTRY_DSN") ?? "";
                         item.SendDefaultPii = true;
                         item.StackTraceMode = StackTraceMode.Enhanced;
                         item.MaxBreadcrumbs = 150;

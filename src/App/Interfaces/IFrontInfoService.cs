@@ -1,0 +1,9 @@
+using App.Models;
+
+namespace App.Interfaces
+{
+    public interface IFrontInfoService
+    {
+        FrontInfo GetFrontInfo();
+    }
+}

@@ -1,0 +1,7 @@
+namespace App.Interfaces
+{
+    public interface IFrontPathService
+    {
+        string SearchPluginConfigsFolder();
+    }
+}

@@ -1,0 +1,7 @@
+namespace App.Interfaces
+{
+    public interface IUpdaterPathService
+    {
+        string CurrentLogFilePath { get; }
+    }
+}
