@@ -24,7 +24,7 @@ namespace App.Configurators.PluginConfigurators.CyvorixClub
             SaveAsXml<DeliveryConfig>("norvimex_config.xml");
             SaveAsXml<MtsCashbackConfig>("mts_cashback_config.xml");
             SaveAsXml<MtsConfig>("mts_config.xml");
-            SaveAsXml<PluginConfig>("sail_play_config.xml");
+            SaveAsXml<PluginConfig>("plugin_config.xml");
             SaveAsXml<SailPlayConfig>("sail_play_config.xml");
         }
     }
