@@ -88,7 +88,7 @@ namespace App.Tests
         {
             var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 
-            Record.Exception(() => WindowsHost.Run(folder));
+            WindowsHost.Run(folder);
 
             Assert.False(Directory.Exists(folder));
         }

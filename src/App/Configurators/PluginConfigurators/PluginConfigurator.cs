@@ -32,8 +32,9 @@ namespace App.Configurators.PluginConfigurators
             _logger = logger;
         }
 
-        protected virtual string PluginConfigsFolderName => Path.Combine(_frontPathService.SearchPluginConfigsFolder(),
-            PluginFolderName);
+        protected virtual string PluginConfigsFolderName => _frontPathService.SearchPluginConfigsFolder() is string pluginConfigsFolder
+            ? Path.Combine(pluginConfigsFolder, PluginFolderName)
+            : null;
 
         public virtual bool CanConfigurate()
         {
@@ -111,7 +112,7 @@ namespace App.Configurators.PluginConfigurators
         
         protected void SaveAsXml<TConfigModel>(string fileName, TConfigModel config) where TConfigModel : class
         {
-            if (config != null)
+            if (config != null && CanConfigurate())
             {
                 var xmlConfig = config.ToXml();
                 File.WriteAllText(Path.Combine(PluginConfigsFolderName, fileName), xmlConfig);

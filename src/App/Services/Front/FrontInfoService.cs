@@ -18,7 +18,9 @@ namespace App.Services.Front
             _appCache = appCache;
         }
         
-        private string FrontInfoFilePath => Path.Combine(_frontPathService.SearchPluginConfigsFolder(), "Braleria.System", "front_info.xml");
+        private string FrontInfoFilePath => _frontPathService.SearchPluginConfigsFolder() is string pluginConfigsFolder
+            ? Path.Combine(pluginConfigsFolder, "Braleria.System", "front_info.xml")
+            : null;
         public FrontInfo GetFrontInfo()
         {
             if (File.Exists(FrontInfoFilePath))
