@@ -2,7 +2,6 @@ using App.Configurators.PluginConfigurators.BraleriaSailPlay.Models;
 using App.Interfaces;
 using LazyCache;
 using Serilog;
-using Serilog.Core;
 
 namespace App.Configurators.PluginConfigurators.BraleriaSailPlay
 {

@@ -1,9 +1,7 @@
 using App.Configurators.PluginConfigurators.BraleriaSystem.Models;
-using App.Extensions;
 using App.Interfaces;
 using LazyCache;
 using Serilog;
-using Serilog.Core;
 
 namespace App.Configurators.PluginConfigurators.BraleriaSystem
 {

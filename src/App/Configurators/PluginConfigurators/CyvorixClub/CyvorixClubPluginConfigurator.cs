@@ -1,9 +1,7 @@
 using LazyCache;
 using App.Configurators.PluginConfigurators.CyvorixClub.Models;
-using App.Configurators.PluginConfigurators.Fps.Models;
 using App.Interfaces;
 using Serilog;
-using Serilog.Core;
 
 namespace App.Configurators.PluginConfigurators.CyvorixClub
 {
