@@ -32,13 +32,13 @@ namespace App.Configurators.PluginConfigurators
             _logger = logger;
         }
 
-        protected virtual string PluginConfigsFolderName => _frontPathService.SearchPluginConfigsFolder() is string pluginConfigsFolder
+        protected virtual string PluginFolderPath => _frontPathService.SearchPluginConfigsFolder() is string pluginConfigsFolder
             ? Path.Combine(pluginConfigsFolder, PluginFolderName)
             : null;
 
         public virtual bool CanConfigurate()
         {
-            return Directory.Exists(PluginConfigsFolderName);
+            return Directory.Exists(PluginFolderPath);
         }
 
         protected string GetPluginConfigJson()
@@ -105,7 +105,7 @@ namespace App.Configurators.PluginConfigurators
                 if (outModel != null)
                 {
                     var xmlConfig = outModel.ToXml();
-                    File.WriteAllText(Path.Combine(PluginConfigsFolderName, fileName), xmlConfig);
+                    File.WriteAllText(Path.Combine(PluginFolderPath, fileName), xmlConfig);
                 }
             }
         }
@@ -115,7 +115,7 @@ namespace App.Configurators.PluginConfigurators
             if (config != null && CanConfigurate())
             {
                 var xmlConfig = config.ToXml();
-                File.WriteAllText(Path.Combine(PluginConfigsFolderName, fileName), xmlConfig);
+                File.WriteAllText(Path.Combine(PluginFolderPath, fileName), xmlConfig);
             }
         }
         
@@ -129,7 +129,7 @@ namespace App.Configurators.PluginConfigurators
         {
             if (!CanConfigurate() && Directory.Exists(_frontPathService.SearchPluginConfigsFolder()))
             {
-                Directory.CreateDirectory(PluginConfigsFolderName);
+                Directory.CreateDirectory(PluginFolderPath);
             }
         }
     }
